@@ -489,7 +489,6 @@ namespace CalriLor
         {
             bool status = true;
             var currFileLocation = order.getOrderFileLocation();
-            var currOrderID = order.getDocumentHeader().getOrderNumber();
             var reasonText = order.getImportMessage();
 
             string destFolder;
@@ -755,6 +754,10 @@ namespace CalriLor
 
                     Console.WriteLine("We're about to read the csv");
 
+                    if (csv.Read())
+                    {
+                        csv.ReadHeader();
+                    }
                     while (csv.Read())
                     {
 
@@ -1243,7 +1246,7 @@ namespace CalriLor
         {
             try
             {
-                var headers = csv.FieldHeaders.ToList<string>();
+                var headers = csv.Context.HeaderRecord.ToList<string>();
 
                 var exists = headers.Exists(x => x.Equals(header));
                 if (exists)
