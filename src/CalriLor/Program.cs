@@ -1339,6 +1339,7 @@ namespace CalriLor
             {
                 Console.WriteLine("error code doesn't exist");
                 Console.WriteLine(code);
+                value = "error code doesn't exist";
                 return value;
             }
         }
