@@ -13,8 +13,9 @@ namespace CalriLor
     {
         static void Main(string[] args)
         {
-            // Requires at least one argument, since args[0] is read with no length check. The
-            // comparison is case-insensitive and accepts the verb with or without a leading slash.
+            // No argument is read as an empty verb, which is not supported. The comparison is
+            // case-insensitive and accepts the verb with or without a leading slash.
+            args = args.Length > 0 ? args : new[] { "" };
             if (args[0].ToLower() == "orders" || args[0].ToLower() == "/orders")
             {
                 // Success and failure folders are created under FileLocation\Exports before any
@@ -587,8 +588,8 @@ namespace CalriLor
 
                 // The note's name is the moved file's name with a suffix appended. For example,
                 // ExportOrder7.csv in a failure folder gets ExportOrder7.csvError.txt, and in a
-                // success folder ExportOrder7.csvResults.txt. The check looks at the whole path.
-                if (destFolder.Contains("Failed"))
+                // success folder ExportOrder7.csvResults.txt.
+                if (!importStatus)
                 {
                     reasonDesc = destFolder + "Error.txt";
                 }
@@ -775,14 +776,14 @@ namespace CalriLor
                                 customerID = GetFieldValueFromCSV(csv, "Customer ID");
                             }
 
-                            // Only the "Customer code" column satisfies this check. Without it,
+                            // Customer code wins when both columns exist. Without either,
                             // reading of this file stops, and the Order is added with a null
                             // header.
                             if (CSVContainHeader(csv, "Customer code"))
                             {
                                 customerID = GetFieldValueFromCSV(csv, "Customer code");
                             }
-                            else
+                            else if (!CSVContainHeader(csv, "Customer ID"))
                             {
                                 missingColumnMessage = "The columns CustomerID or CustomerCode must be present in the file";
                                 hasMissingColumn = true;
@@ -1116,10 +1117,10 @@ namespace CalriLor
 
                             if (CSVContainHeader(csv, "Prices include tax"))
                             {
-                                // The file-level tax flag decides which price field receives the
-                                // unit price. Only "true", in any case, fills the inclusive field,
-                                // and the other field is sent empty.
-                                if (GetFieldValueFromCSV(csv, "Prices include tax").ToLower().Equals("true"))
+                                // The header's tax flag decides which price field receives the
+                                // unit price. Only "Y" fills the inclusive field, and the other
+                                // field is sent empty.
+                                if (taxInclusive.Equals("Y"))
                                 {
                                     txtIncPrice = unitPrice;
                                     txtExPrice = "";
@@ -1175,7 +1176,7 @@ namespace CalriLor
         /// </summary>
         static string[] defineDocumentHeader(PastelPartnerSDK SDK, string documentNumber, string deleted, string printed, string customerCode, string date, string orderNumber, string inclusiveStatus, string discount, string invoiceMessage1, string invoiceMessage2, string invoiceMessage3, string deliveryAddressLine1, string deliveryAddressLine2, string deliveryAddressLine3, string deliveryAddressLine4, string deliveryAddressLine5, string salesmanCode, string settlementCode, string jobCode, string closingDate, string telephone, string contactName, string fax, string exchangeRate, string description, string exemptRef, string optionalAddressLine1, string optionalAddressLine2, string optionalAddressLine3, string optionalAddressLine4, string optionalAddressLine5, string shipOrDeliver, string freight , string onHold)
         {
-            var header = documentNumber + "|" + deleted + "|" + printed + "|" + customerCode + "|" + date + "|" + orderNumber + "|" + inclusiveStatus + "|" + discount + "|" + invoiceMessage1 + "|" + invoiceMessage2 + "|" + invoiceMessage3 + "|" + deliveryAddressLine1 + "|" + deliveryAddressLine2 + "|" + deliveryAddressLine3 + "|" + deliveryAddressLine4 + "|" + deliveryAddressLine5 + "|" + salesmanCode + "|" + settlementCode + "|" + jobCode + "|" + closingDate + "|" + telephone + "|" + contactName + "|" + fax + "|" + exchangeRate + "|" + description + "| "  + exemptRef + "|"+ optionalAddressLine1 + "|" + optionalAddressLine2 + "|" + optionalAddressLine3 + "|" + optionalAddressLine4 + "|" + optionalAddressLine5 + "|" + shipOrDeliver + "|" + freight + "|" + onHold;
+            var header = documentNumber + "|" + deleted + "|" + printed + "|" + customerCode + "|" + date + "|" + orderNumber + "|" + inclusiveStatus + "|" + discount + "|" + invoiceMessage1 + "|" + invoiceMessage2 + "|" + invoiceMessage3 + "|" + deliveryAddressLine1 + "|" + deliveryAddressLine2 + "|" + deliveryAddressLine3 + "|" + deliveryAddressLine4 + "|" + deliveryAddressLine5 + "|" + salesmanCode + "|" + settlementCode + "|" + jobCode + "|" + closingDate + "|" + telephone + "|" + contactName + "|" + fax + "|" + exchangeRate + "|" + description + "|"  + exemptRef + "|"+ optionalAddressLine1 + "|" + optionalAddressLine2 + "|" + optionalAddressLine3 + "|" + optionalAddressLine4 + "|" + optionalAddressLine5 + "|" + shipOrDeliver + "|" + freight + "|" + onHold;
             Console.WriteLine("Adding header:");
             Console.WriteLine(header);
 

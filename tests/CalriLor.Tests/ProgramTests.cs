@@ -128,7 +128,7 @@ namespace CalriLor.Tests
                 "Customer code,Prices include tax,Closing Date,Delivery Date,Terms,Settlement Code,Comment,Description,Product code,Unit price,Line Discount\n" +
                 "C001,false,2026/12/05,2026/12/09,30,01,a comment,a description,P1,10.00,0.00\n" +
                 "C002,TRUE,x,y,z,w,c,d,P2,20.00,5\n");
-            var plain = Write(exports, "Export_order_b.csv", "Customer code,Prices include tax,Product code,Line Discount,Discount Type\nC9,TRUE,P9,5,1\n");
+            var plain = Write(exports, "Export_order_b.csv", "Customer code,Prices include tax,Product code,Unit price,Line Discount,Discount Type\nC9,,P9,7.00,5,1\n");
 
             var orders = (List<Order>)Call("ReadCSVFiles", exports, "orders");
 
@@ -141,8 +141,8 @@ namespace CalriLor.Tests
             Assert.Equal("N", header.getInclusiveStatus());
             var lines = first.getLineItems();
             Assert.Equal(new[] { "P1", "P2" }, lines.Select(l => l.getProductCode()));
-            Assert.Equal(new[] { "10.00", "" }, lines.Select(l => l.getUnitpriceExclusive()));
-            Assert.Equal(new[] { "", "20.00" }, lines.Select(l => l.getUnitPriceInclusive()));
+            Assert.Equal(new[] { "10.00", "20.00" }, lines.Select(l => l.getUnitpriceExclusive()));
+            Assert.Equal(new[] { "", "" }, lines.Select(l => l.getUnitPriceInclusive()));
             Assert.Equal(new[] { "0", "3" }, lines.Select(l => l.getDiscountType()));
 
             var second = orders.Single(o => o.getOrderFileLocation() == plain);
@@ -153,10 +153,11 @@ namespace CalriLor.Tests
             Assert.Equal("1", header.getExchangeRate());
             Assert.Equal("4", second.getLineItems()[0].getLineType());
             Assert.Equal("1", second.getLineItems()[0].getDiscountType());
+            Assert.Equal("7.00", second.getLineItems()[0].getUnitPriceInclusive());
         }
 
         [Fact]
-        public void ImporterEngineSendsEveryBadFileToTheFailedFolderAndStillPostsTheGoodOne()
+        public void ImporterEngineSendsEveryBadFileToTheFailedFolderAndStillPostsTheGoodOnes()
         {
             var exports = NewExports();
             Write(exports, "Export_order_a.csv", Columns + ",SO2,,P1,1,1.00\n");
@@ -164,6 +165,7 @@ namespace CalriLor.Tests
             Write(exports, "Export_order_c.csv", "ID,Product code\nSO4,P1\n");
             Write(exports, "Export_order_d.csv", "");
             Write(exports, "Export_order_e.csv", Columns + GoodRow);
+            Write(exports, "Export_order_f.csv", Columns.Replace("Customer code", "Customer ID") + GoodRow);
 
             Import(exports, "orders", 2);
 
@@ -174,6 +176,7 @@ namespace CalriLor.Tests
             }
             Assert.Contains("Invalid customer account code", File.ReadAllText(Path.Combine(failed, "Export_order_a.csvError.txt")));
             Assert.True(File.Exists(Path.Combine(exports, "SuccessfulOrderImports", "Export_order_e.csv")));
+            Assert.True(File.Exists(Path.Combine(exports, "SuccessfulOrderImports", "Export_order_f.csv")));
             Assert.Empty(Directory.GetFiles(exports));
         }
 
