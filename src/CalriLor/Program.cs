@@ -710,7 +710,7 @@ namespace CalriLor
 
 
 
-                    string txtOrderId = "";
+                    string documentNumber = "";
                     string customerID = "";
                     string taxInclusive = "";
                     // These initial values are what is sent when the column is absent: "N" for on
@@ -720,9 +720,9 @@ namespace CalriLor
                     string OrderDate = " ";
                     string orderId = "";
                     string discount = "";
-                    string ff2 = "";
-                    string ff3 = "";
-                    string ff4 = "";
+                    string invoiceMessage1 = "";
+                    string invoiceMessage2 = "";
+                    string invoiceMessage3 = "";
                     string delAddr1 = "";
                     string delAddr2 = "";
                     string delAddr3 = "";
@@ -731,10 +731,10 @@ namespace CalriLor
                     string userName = "";
                     string settlementCode = "00";
                     string JobCode = "";
-                    string ff8 = "";
-                    string ff9 = "";
-                    string ff10 = "";
-                    string ff11 = "1";
+                    string telephone = "";
+                    string contactName = "";
+                    string fax = "";
+                    string exchangeRate = "1";
                     string closingDate = "";
                     string Description = "";
                     string userID = "";
@@ -746,11 +746,11 @@ namespace CalriLor
                     string exemptRef = "";
                     string Freight = "";
                     string Reference = "";
-                    string ff28 = "N";
-                    string ff29 = "N";
+                    string printed = "N";
+                    string deleted = "N";
                     string ShipOrDeliver = "";
 
-                    var parentItemsLineItems = new List<LineItem>();
+                    var lineItems = new List<LineItem>();
                     Document documentHeader = null;
 
                     Console.WriteLine("We're about to read the csv");
@@ -767,7 +767,7 @@ namespace CalriLor
                         if (rowNum == 0)
                         {
 
-                            txtOrderId = ""; // This is the internal doc number
+                            documentNumber = "";
 
                             //customerCode
 
@@ -870,22 +870,22 @@ namespace CalriLor
 
                             if (CSVContainHeader(csv, "Telephone"))
                             {
-                                ff8 = GetFieldValueFromCSV(csv, "Telephone");
+                                telephone = GetFieldValueFromCSV(csv, "Telephone");
                             }
 
                             if (CSVContainHeader(csv, "Contact Name"))
                             {
-                                ff9 = GetFieldValueFromCSV(csv, "Contact Name");
+                                contactName = GetFieldValueFromCSV(csv, "Contact Name");
                             }
 
                             if (CSVContainHeader(csv, "Fax"))
                             {
-                                ff10 = GetFieldValueFromCSV(csv, "Fax");
+                                fax = GetFieldValueFromCSV(csv, "Fax");
                             }
 
                             if (CSVContainHeader(csv, "Exchange Rate"))
                             {
-                                ff11 = GetFieldValueFromCSV(csv, "Exchange Rate");
+                                exchangeRate = GetFieldValueFromCSV(csv, "Exchange Rate");
                             }
 
                             if (CSVContainHeader(csv, "Comment"))
@@ -905,12 +905,12 @@ namespace CalriLor
 
                             if (CSVContainHeader(csv, "Deleted"))
                             {
-                                ff29 = GetFieldValueFromCSV(csv, "Deleted");
+                                deleted = GetFieldValueFromCSV(csv, "Deleted");
                             }
 
                             if (CSVContainHeader(csv, "Printed"))
                             {
-                                ff28 = GetFieldValueFromCSV(csv, "Printed");
+                                printed = GetFieldValueFromCSV(csv, "Printed");
                             }
 
                             if (CSVContainHeader(csv, "Job Code"))
@@ -954,15 +954,15 @@ namespace CalriLor
 
                             if (CSVContainHeader(csv, "Invoice Message 1"))
                             {
-                                ff2 = GetFieldValueFromCSV(csv, "Invoice Message 1");
+                                invoiceMessage1 = GetFieldValueFromCSV(csv, "Invoice Message 1");
                             }
                             if (CSVContainHeader(csv, "Invoice Message 2"))
                             {
-                                ff3 = GetFieldValueFromCSV(csv, "Invoice Message 2");
+                                invoiceMessage2 = GetFieldValueFromCSV(csv, "Invoice Message 2");
                             }
                             if (CSVContainHeader(csv, "Invoice Message 3"))
                             {
-                                ff4 = GetFieldValueFromCSV(csv, "Invoice Message 3");
+                                invoiceMessage3 = GetFieldValueFromCSV(csv, "Invoice Message 3");
                             }
 
                             //fill this should it exist
@@ -1019,21 +1019,21 @@ namespace CalriLor
 
                             // The document number is always empty here. The number assigned by the
                             // accounting package comes back from ImportDocument instead.
-                            documentHeader = new Document(txtOrderId, ff29, ff28, customerID, OrderDate, orderId, userID, taxInclusive, discount, ff2, ff3, ff4, delAddr1, delAddr2, delAddr3, delAddr4, delAddr5, userName, settlementCode, JobCode, closingDate, ff8, ff9, ff10, ff11, Description, exemptRef, optionalAddressLine1, optionalAddressLine2, optionalAddressLine3, optionalAddressLine4, optionalAddressLine5, ShipOrDeliver, Freight, onHoldStatus);
+                            documentHeader = new Document(documentNumber, deleted, printed, customerID, OrderDate, orderId, userID, taxInclusive, discount, invoiceMessage1, invoiceMessage2, invoiceMessage3, delAddr1, delAddr2, delAddr3, delAddr4, delAddr5, userName, settlementCode, JobCode, closingDate, telephone, contactName, fax, exchangeRate, Description, exemptRef, optionalAddressLine1, optionalAddressLine2, optionalAddressLine3, optionalAddressLine4, optionalAddressLine5, ShipOrDeliver, Freight, onHoldStatus);
 
                         }
                         // This is true for every row, including row 0, so the row that supplied
                         // the header is also posted as a line.
                         if (rowNum >= 0)
                         { 
-                        var txtCarcassKgPrice = "";
+                        var txtCostPrice = "";
                         string itemQty = "";
                         var txtExPrice = "";
                         string txtIncPrice = "";
                         string txtUnit = "";
-                        string unitCode = "00";//tax type
+                        string taxType = "00";
                         string discountType = "0";
-                        string jtxtDiscount = "";
+                        string txtDiscount = "";
                         var txtItemCode = ""; //stock code
                         var txtItemName = ""; //stock name
                         // The line type defaults to "4" when there is no Line Type column. The tax
@@ -1070,7 +1070,7 @@ namespace CalriLor
 
                         if (CSVContainHeader(csv, "Cost Price"))
                         {
-                            txtCarcassKgPrice = GetFieldValueFromCSV(csv, "Cost Price");
+                            txtCostPrice = GetFieldValueFromCSV(csv, "Cost Price");
                         }
 
                         if (CSVContainHeader(csv, "Unit name"))
@@ -1080,12 +1080,12 @@ namespace CalriLor
 
                         if (CSVContainHeader(csv, "Line Discount"))
                         {
-                            jtxtDiscount = GetFieldValueFromCSV(csv, "Line Discount");
+                            txtDiscount = GetFieldValueFromCSV(csv, "Line Discount");
 
                             // Only the exact text "0.00" gives discount type "0". Any other value,
                             // including "0" or an empty cell, gives "3". A Discount Type column,
                             // read below, overrides both.
-                            if (jtxtDiscount.Equals("0.00"))
+                            if (txtDiscount.Equals("0.00"))
                             {
                                 discountType = "0";
                             }
@@ -1102,7 +1102,7 @@ namespace CalriLor
 
                         if (CSVContainHeader(csv, "Tax Type"))
                         {
-                            unitCode = GetFieldValueFromCSV(csv, "Tax Type");
+                            taxType = GetFieldValueFromCSV(csv, "Tax Type");
                         }
 
                         if (CSVContainHeader(csv, "Cost Code"))
@@ -1151,8 +1151,8 @@ namespace CalriLor
                         }
                         // The arguments are positional and must match the LineItem constructor
                         // order.
-                        var currLineItem = new LineItem(txtCarcassKgPrice, itemQty, txtExPrice, txtIncPrice, txtUnit, unitCode, discountType, jtxtDiscount, txtItemCode, txtItemName, lineType, multistore, costCode);
-                        parentItemsLineItems.Add(currLineItem);
+                        var currLineItem = new LineItem(txtCostPrice, itemQty, txtExPrice, txtIncPrice, txtUnit, taxType, discountType, txtDiscount, txtItemCode, txtItemName, lineType, multistore, costCode);
+                        lineItems.Add(currLineItem);
                             }
 
                         rowNum++;
@@ -1160,7 +1160,7 @@ namespace CalriLor
 
                     // One Order per file, keeping the source path so the file can be moved after
                     // import.
-                    var currOrder = new Order(documentHeader, parentItemsLineItems, currFileLocation);
+                    var currOrder = new Order(documentHeader, lineItems, currFileLocation);
                     orderList.Add(currOrder);
 
                 }
