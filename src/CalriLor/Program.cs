@@ -43,7 +43,7 @@ namespace CalriLor
                 // home folder MoveFilesToRespectiveFolders moves them under. Processed files leave
                 // this folder, so they are not picked up again on the next run.
                 var destOrders = System.IO.Path.Combine(ConfigurationManager.AppSettings["FileLocation"], "Exports");
-                var sageExecutableFolder = ConfigurationManager.AppSettings["SageDataFolderPath"];
+                var sageDataFolderPath = ConfigurationManager.AppSettings["SageDataFolderPath"];
                 var sageLicenseNumber = ConfigurationManager.AppSettings["SageLicenseNumber"];
                 var sageAuthCode = ConfigurationManager.AppSettings["SageAuthCode"];
                 var type = "orders";
@@ -54,10 +54,10 @@ namespace CalriLor
 
                 // The SDK is only connected when at least one file was read, so an empty Exports
                 // folder never touches the accounting data path.
-                if (orders.Count.ToString() != "0")
+                if (orders.Count != 0)
                 {
                     Console.WriteLine("Orders to be processed:" + orders.Count.ToString());
-                    var sdk = ConnectToSDK(sageLicenseNumber, sageAuthCode, sageExecutableFolder);
+                    var sdk = ConnectToSDK(sageLicenseNumber, sageAuthCode, sageDataFolderPath);
                     // Document type 2 is what MoveFilesToRespectiveFolders maps to the order
                     // folders.
                     var isAllOrdersImported = ImporterEngine(orders, sdk, destOrders, 2);
@@ -87,7 +87,7 @@ namespace CalriLor
                 }
 
                 var destQuotes = System.IO.Path.Combine(ConfigurationManager.AppSettings["FileLocation"], "Exports");
-                var sageExecutableFolder = ConfigurationManager.AppSettings["SageDataFolderPath"];
+                var sageDataFolderPath = ConfigurationManager.AppSettings["SageDataFolderPath"];
                 var sageLicenseNumber = ConfigurationManager.AppSettings["SageLicenseNumber"];
                 var sageAuthCode = ConfigurationManager.AppSettings["SageAuthCode"];
                 var type = "quotes";
@@ -95,10 +95,10 @@ namespace CalriLor
                 // The "quotes" type makes ReadCSVFiles match files named Export*quote*.
                 List<Order> quotes = ReadCSVFiles(destQuotes, type);
 
-                if (quotes.Count.ToString() != "0")
+                if (quotes.Count != 0)
                 {
                     Console.WriteLine("Quotes to be processed:" + quotes.Count.ToString());
-                    var sdk = ConnectToSDK(sageLicenseNumber, sageAuthCode, sageExecutableFolder);
+                    var sdk = ConnectToSDK(sageLicenseNumber, sageAuthCode, sageDataFolderPath);
                     // Document type 1 is what MoveFilesToRespectiveFolders maps to the quote
                     // folders.
                     var isAllQuotesImported = ImporterEngine(quotes, sdk, destQuotes, 1);
@@ -127,7 +127,7 @@ namespace CalriLor
 
                 var destCreditNotes = System.IO.Path.Combine(ConfigurationManager.AppSettings["FileLocation"], "Exports");
 
-                var sageExecutableFolder = ConfigurationManager.AppSettings["SageDataFolderPath"];
+                var sageDataFolderPath = ConfigurationManager.AppSettings["SageDataFolderPath"];
                 var sageLicenseNumber = ConfigurationManager.AppSettings["SageLicenseNumber"];
                 var sageAuthCode = ConfigurationManager.AppSettings["SageAuthCode"];
                 // The "credits" type makes ReadCSVFiles match files named Export*credit*.
@@ -135,10 +135,10 @@ namespace CalriLor
 
                 List<Order> creditnotes = ReadCSVFiles(destCreditNotes, type);
 
-                if (creditnotes.Count.ToString() != "0")
+                if (creditnotes.Count != 0)
                 {
                     Console.WriteLine("Credits to be processed:" + creditnotes.Count.ToString());
-                    var sdk = ConnectToSDK(sageLicenseNumber, sageAuthCode, sageExecutableFolder);
+                    var sdk = ConnectToSDK(sageLicenseNumber, sageAuthCode, sageDataFolderPath);
                     // Document type 4 is what MoveFilesToRespectiveFolders maps to the credit note
                     // folders.
                     var isAllCreditNotesImported = ImporterEngine(creditnotes, sdk, destCreditNotes, 4);
@@ -168,7 +168,7 @@ namespace CalriLor
 
                 var destCredittoSupplierNotes = System.IO.Path.Combine(ConfigurationManager.AppSettings["FileLocation"], "Exports");
 
-                var sageExecutableFolder = ConfigurationManager.AppSettings["SageDataFolderPath"];
+                var sageDataFolderPath = ConfigurationManager.AppSettings["SageDataFolderPath"];
                 var sageLicenseNumber = ConfigurationManager.AppSettings["SageLicenseNumber"];
                 var sageAuthCode = ConfigurationManager.AppSettings["SageAuthCode"];
                 // Reads the same Export*credit* files as the creditnotes branch, so whichever verb
@@ -177,10 +177,10 @@ namespace CalriLor
 
                 List<Order> creditnotes = ReadCSVFiles(destCredittoSupplierNotes, type);
 
-                if (creditnotes.Count.ToString() != "0")
+                if (creditnotes.Count != 0)
                 {
                     Console.WriteLine("Credits to be processed:" + creditnotes.Count.ToString());
-                    var sdk = ConnectToSDK(sageLicenseNumber, sageAuthCode, sageExecutableFolder);
+                    var sdk = ConnectToSDK(sageLicenseNumber, sageAuthCode, sageDataFolderPath);
                     // Type 110 has no case of its own in MoveFilesToRespectiveFolders. Files
                     // posted this way therefore land in SuccessUnknownImports or
                     // FailedUnknownImports, not in the credit note folders created above.
@@ -266,7 +266,7 @@ namespace CalriLor
             var sageDataFolder = Console.ReadLine();
 
             Console.WriteLine("Please enter the file dump location (e.g. C:\\Users\\Administrator\\Documents\\Telrenix\\Integration\\ERP): ");
-            var sageFolder = Console.ReadLine();
+            var fileLocation = Console.ReadLine();
 
             Console.WriteLine("Please enter the Telrenix SDK License number (e.g. DK191110583): ");
             var sageLicenseNumber = Console.ReadLine();
@@ -279,10 +279,10 @@ namespace CalriLor
             Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             KeyValueConfigurationCollection confCollection = config.AppSettings.Settings;
 
-            bool res = AddOrUpdateAppSettings(confCollection, "SageDataFolderPath", sageDataFolder);
-            res = AddOrUpdateAppSettings(confCollection, "FileLocation", sageFolder);
-            res = AddOrUpdateAppSettings(confCollection, "SageAuthCode", sageAuthorisationCode);
-            res = AddOrUpdateAppSettings(confCollection, "SageLicenseNumber", sageLicenseNumber);
+            AddOrUpdateAppSettings(confCollection, "SageDataFolderPath", sageDataFolder);
+            AddOrUpdateAppSettings(confCollection, "FileLocation", fileLocation);
+            AddOrUpdateAppSettings(confCollection, "SageAuthCode", sageAuthorisationCode);
+            AddOrUpdateAppSettings(confCollection, "SageLicenseNumber", sageLicenseNumber);
 
             // Modified mode writes back only the settings that changed.
             config.Save(ConfigurationSaveMode.Modified);
