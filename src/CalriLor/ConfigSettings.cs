@@ -34,10 +34,7 @@ namespace CalriLor
             return dataPath;
         }
 
-        /// <summary>
-        /// Getter name is spelled "Eport"; callers must use that spelling.
-        /// </summary>
-        public string GetEportFileLocation()
+        public string GetExportFileLocation()
         {
             return exportFileLocation;
         }

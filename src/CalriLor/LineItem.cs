@@ -16,7 +16,7 @@ namespace CalriLor
         private String costPrice = "";
         private String quantity = "";
         private String unitPriceInclusive = "";
-        private String unitpriceExclusive = "";
+        private String unitPriceExclusive = "";
         private String unitName = "";
         private String taxType = "00";
         private String discountType = "0";
@@ -47,7 +47,7 @@ namespace CalriLor
         {
             setCostPrice(costPrice);
             setQuantity(quantity);
-            setUnitpriceExclusive(unitPriceExclusive);
+            setUnitPriceExclusive(unitPriceExclusive);
             setUnitPriceInclusive(unitPriceInclusive);
             setUnitName(unitName);
             setTaxType(taxType);
@@ -79,13 +79,9 @@ namespace CalriLor
             this.unitPriceInclusive = unitPriceInclusive;
         }
 
-        /// <summary>
-        /// Lower-case "p" in unitprice is part of this setter's and its getter's names; callers
-        /// must use that spelling.
-        /// </summary>
-        public void setUnitpriceExclusive(String unitpriceExclusive)
+        public void setUnitPriceExclusive(String unitPriceExclusive)
         {
-            this.unitpriceExclusive = unitpriceExclusive;
+            this.unitPriceExclusive = unitPriceExclusive;
         }
 
         public void setUnitName(String unitName)
@@ -150,9 +146,9 @@ namespace CalriLor
             return unitPriceInclusive;
         }
 
-        public String getUnitpriceExclusive()
+        public String getUnitPriceExclusive()
         {
-            return unitpriceExclusive;
+            return unitPriceExclusive;
         }
 
         public String getUnitName()

@@ -324,7 +324,7 @@ namespace CalriLor
                     //add stockitems to the file
                     foreach (LineItem currLineItem in lineItems)
                     {
-                        string[] lineResponse = defineDocumentLine(SDK, currLineItem.getCostPrice(), currLineItem.getQuantity(), currLineItem.getUnitpriceExclusive(), currLineItem.getUnitPriceInclusive(), currLineItem.getUnitName(), currLineItem.getTaxType(), currLineItem.getDiscountType(), currLineItem.getDiscountPercentage(), currLineItem.getProductCode(), currLineItem.getProductName(), currLineItem.getLineType(),currLineItem.getMultistoreCode(), currLineItem.getCostCode());
+                        string[] lineResponse = defineDocumentLine(SDK, currLineItem.getCostPrice(), currLineItem.getQuantity(), currLineItem.getUnitPriceExclusive(), currLineItem.getUnitPriceInclusive(), currLineItem.getUnitName(), currLineItem.getTaxType(), currLineItem.getDiscountType(), currLineItem.getDiscountPercentage(), currLineItem.getProductCode(), currLineItem.getProductName(), currLineItem.getLineType(),currLineItem.getMultistoreCode(), currLineItem.getCostCode());
                         for (int i = 0; i < lineResponse.Count(); i++)
                         {
                             Console.WriteLine("Document line response " + i.ToString() + ":" + lineResponse[i]);

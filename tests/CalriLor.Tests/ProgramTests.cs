@@ -141,7 +141,7 @@ namespace CalriLor.Tests
             Assert.Equal("N", header.getInclusiveStatus());
             var lines = first.getLineItems();
             Assert.Equal(new[] { "P1", "P2" }, lines.Select(l => l.getProductCode()));
-            Assert.Equal(new[] { "10.00", "20.00" }, lines.Select(l => l.getUnitpriceExclusive()));
+            Assert.Equal(new[] { "10.00", "20.00" }, lines.Select(l => l.getUnitPriceExclusive()));
             Assert.Equal(new[] { "", "" }, lines.Select(l => l.getUnitPriceInclusive()));
             Assert.Equal(new[] { "0", "3" }, lines.Select(l => l.getDiscountType()));
 
