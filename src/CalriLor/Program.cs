@@ -1115,21 +1115,14 @@ namespace CalriLor
                         {
                             var unitPrice = GetFieldValueFromCSV(csv, "Unit price");
 
-                            if (CSVContainHeader(csv, "Prices include tax"))
+                            // The header's tax flag decides which price field receives the
+                            // unit price. Only "Y" fills the inclusive field, and the other field
+                            // is sent empty. Without a Prices include tax column the flag is "",
+                            // so the price is exclusive.
+                            if (taxInclusive.Equals("Y"))
                             {
-                                // The header's tax flag decides which price field receives the
-                                // unit price. Only "Y" fills the inclusive field, and the other
-                                // field is sent empty.
-                                if (taxInclusive.Equals("Y"))
-                                {
-                                    txtIncPrice = unitPrice;
-                                    txtExPrice = "";
-                                }
-                                else
-                                {
-                                    txtIncPrice = "";
-                                    txtExPrice = unitPrice;
-                                }
+                                txtIncPrice = unitPrice;
+                                txtExPrice = "";
                             }
                             else
                             {
